@@ -1,0 +1,21 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Configuration;
+
+namespace EnvioDeEmail.My
+{
+    [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
+    [EditorBrowsable(EditorBrowsableState.Advanced)]
+    internal sealed class MySettings : ApplicationSettingsBase
+    {
+        private static MySettings defaultInstance = (MySettings)Synchronized(new MySettings());
+
+        public static MySettings Default
+        {
+            get
+            {
+                return defaultInstance;
+            }
+        }
+    }
+}
