@@ -49,10 +49,12 @@ namespace EnvioDeEmail.Tests
             mail.To[2] = "b@example.com";
             mail.FromName = "";
             mail.IsHtml = false;
+            mail.CC = new[] { "c@example.com" };
             mail.SendMail();
 
             SmtpMessage msg = Assert.Single(server.ReceivedEmail);
             Assert.Equal("a@example.com", Assert.Single(msg.ToAddresses).Address);
+            Assert.Equal("c@example.com", Assert.Single(msg.CcAddresses).Address);
             Assert.Equal("\"remetente@example.com\" <remetente@example.com>", msg.Headers["From"]);
             Assert.Contains("Content-Type: text/plain", msg.Data);
         }

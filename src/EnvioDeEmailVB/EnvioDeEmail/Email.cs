@@ -121,24 +121,24 @@ namespace EnvioDeEmail
         public void SendMail()
         {
             int i;
-            MailMessage mm = new MailMessage();
-            SmtpClient smtp = new SmtpClient();
+            using MailMessage mm = new MailMessage();
+            using SmtpClient smtp = new SmtpClient();
 
-            for (i = 0; i <= 5; i++)
+            for (i = 0; i <= 5 && i < To.Length; i++)
             {
                 if (To[i] != null && To[i] != "")
                     mm.To.Add(new MailAddress(To[i]));
                 else
                     break;
             }
-            for (i = 0; i <= 5; i++)
+            for (i = 0; i <= 5 && i < CC.Length; i++)
             {
                 if (CC[i] != null && CC[i] != "")
                     mm.CC.Add(new MailAddress(CC[i]));
                 else
                     break;
             }
-            for (i = 0; i <= 5; i++)
+            for (i = 0; i <= 5 && i < BCC.Length; i++)
             {
                 if (BCC[i] != null && BCC[i] != "")
                     mm.Bcc.Add(new MailAddress(BCC[i]));
