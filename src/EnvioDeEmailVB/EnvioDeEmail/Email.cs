@@ -145,7 +145,7 @@ namespace EnvioDeEmail
                 else
                     break;
             }
-            mm.From = new MailAddress(From, Convert.ToString(FromName != null && FromName != "" ? FromName : From));
+            mm.From = new MailAddress(From, FromName != null && FromName != "" ? FromName : From);
             mm.Subject = Subject;
             mm.Body = Body;
             mm.IsBodyHtml = Convert.ToBoolean(IsHtml);
